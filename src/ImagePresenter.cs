@@ -47,22 +47,20 @@ namespace ImagePresenter
             Size noLimit = new Size(int.MaxValue, int.MaxValue);
 
             Font f;
-            // The font is rebuilt from family and size only, so any style on the caption's font,
-            // such as bold, is not drawn.
-            using (f = new Font(TopText.Font.FontFamily, TopText.Font.Size))
+            using (f = new Font(TopText.Font, TopText.Font.Style))
             {
                 var widthOfString = TextRenderer.MeasureText(graphics, TopText.Text, f, noLimit, formatting).Width;
                 graphics.DrawString(TopText.Text, f, new SolidBrush(TopText.Color), new Point(halfWidth - widthOfString / 2, 2));
             }
             
-            using (f = new Font(MiddleText.Font.FontFamily, MiddleText.Font.Size))
+            using (f = new Font(MiddleText.Font, MiddleText.Font.Style))
             {
                 Size middleSize = TextRenderer.MeasureText(graphics, MiddleText.Text, f, noLimit, formatting);
                 // With a 400x300 box and a 100x20 caption, the text starts at (150, 140).
                 graphics.DrawString(MiddleText.Text, f, new SolidBrush(MiddleText.Color), new Point(halfWidth - middleSize.Width / 2, halfHeight - middleSize.Height /2));
             }
 
-            using (f = new Font(BottomText.Font.FontFamily, BottomText.Font.Size))
+            using (f = new Font(BottomText.Font, BottomText.Font.Style))
             {
                 Size bottomSize = TextRenderer.MeasureText(graphics, BottomText.Text, f, noLimit, formatting);
                 // The caption is kept 5 pixels above the bottom edge, and the top caption sits 2
