@@ -22,7 +22,6 @@ namespace ImagePresenter
             var form = new Form { Text = "ImagePresenter", ClientSize = box.Size };
             form.Controls.Add(box);
 
-            // The box is assigned once it has its size, since the presenter reads the size then.
             new ImagePresenter
             {
                 TopText = new TextSettings(Arg(0)),

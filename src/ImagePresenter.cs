@@ -22,9 +22,14 @@ namespace ImagePresenter
                 // and read its Size.
                 picturebox = value;
                 picturebox.Paint += new PaintEventHandler(Paint);
-                // The size is read only when the box is assigned, so every caption position is
+                // The size is read when the box is assigned and on each resize, so every caption position is
                 // computed from the size at that moment.
                 bounds = picturebox.Size;
+                picturebox.Resize += (sender, e) =>
+                {
+                    bounds = picturebox.Size;
+                    picturebox.Invalidate();
+                };
             }
         }
 
@@ -48,24 +53,27 @@ namespace ImagePresenter
 
             Font f;
             using (f = new Font(TopText.Font, TopText.Font.Style))
+            using (var brush = new SolidBrush(TopText.Color))
             {
                 var widthOfString = TextRenderer.MeasureText(graphics, TopText.Text, f, noLimit, formatting).Width;
-                graphics.DrawString(TopText.Text, f, new SolidBrush(TopText.Color), new Point(halfWidth - widthOfString / 2, 2));
+                graphics.DrawString(TopText.Text, f, brush, new Point(halfWidth - widthOfString / 2, 2));
             }
             
             using (f = new Font(MiddleText.Font, MiddleText.Font.Style))
+            using (var brush = new SolidBrush(MiddleText.Color))
             {
                 Size middleSize = TextRenderer.MeasureText(graphics, MiddleText.Text, f, noLimit, formatting);
                 // With a 400x300 box and a 100x20 caption, the text starts at (150, 140).
-                graphics.DrawString(MiddleText.Text, f, new SolidBrush(MiddleText.Color), new Point(halfWidth - middleSize.Width / 2, halfHeight - middleSize.Height /2));
+                graphics.DrawString(MiddleText.Text, f, brush, new Point(halfWidth - middleSize.Width / 2, halfHeight - middleSize.Height /2));
             }
 
             using (f = new Font(BottomText.Font, BottomText.Font.Style))
+            using (var brush = new SolidBrush(BottomText.Color))
             {
                 Size bottomSize = TextRenderer.MeasureText(graphics, BottomText.Text, f, noLimit, formatting);
                 // The caption is kept 5 pixels above the bottom edge, and the top caption sits 2
                 // pixels below the top.
-                graphics.DrawString(BottomText.Text, f, new SolidBrush(BottomText.Color), new Point(halfWidth - bottomSize.Width / 2, bounds.Height - bottomSize.Height - 5));
+                graphics.DrawString(BottomText.Text, f, brush, new Point(halfWidth - bottomSize.Width / 2, bounds.Height - bottomSize.Height - 5));
             }
 
         }

@@ -8,16 +8,20 @@ using Xunit;
 namespace ImagePresenter
 {
     /// <summary>
-    /// Draws a 400x300 picture box with its three captions, as a WinForms program joins them, and reads the pixels.
+    /// Draws a picture box with its three captions, as a WinForms program joins them, and reads the pixels.
     /// </summary>
     public class ImagePresenterTests
     {
-        private static Bitmap Draw(TextSettings top, TextSettings middle, TextSettings bottom)
+        /// <summary>
+        /// The box is assigned at 400x300 and then given its size, as a docked box is when its form is resized.
+        /// </summary>
+        private static Bitmap Draw(TextSettings top, TextSettings middle, TextSettings bottom, Size size)
         {
             var box = new PictureBox { Size = new Size(400, 300), BackColor = Color.White };
             new ImagePresenter { TopText = top, MiddleText = middle, BottomText = bottom, PictureBox = box };
-            var bitmap = new Bitmap(400, 300);
-            box.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
+            box.Size = size;
+            var bitmap = new Bitmap(size.Width, size.Height);
+            box.DrawToBitmap(bitmap, new Rectangle(Point.Empty, size));
             return bitmap;
         }
 
@@ -43,17 +47,21 @@ namespace ImagePresenter
         [Fact]
         public void CaptionsAreDrawnAtTopMiddleAndBottomCentredAcross()
         {
-            var bitmap = Draw(new TextSettings("TOP"), new TextSettings("MIDDLE"), new TextSettings("BOTTOM"));
-            var top = Ink(bitmap, 0, 100);
-            var middle = Ink(bitmap, 100, 200);
-            var bottom = Ink(bitmap, 200, 300);
-
-            Assert.InRange(top.Min(p => p.Y), 3, 10);
-            Assert.InRange(middle.Min(p => p.Y) + middle.Max(p => p.Y), 2 * 145, 2 * 155);
-            Assert.InRange(bottom.Max(p => p.Y), 280, 294);
-            foreach (var caption in new[] { top, middle, bottom })
+            foreach (var size in new[] { new Size(400, 300), new Size(600, 400) })
             {
-                Assert.InRange(caption.Min(p => p.X) + caption.Max(p => p.X), 2 * 197, 2 * 203);
+                var bitmap = Draw(new TextSettings("TOP"), new TextSettings("MIDDLE"), new TextSettings("BOTTOM"), size);
+                int w = size.Width, h = size.Height;
+                var top = Ink(bitmap, 0, h / 3);
+                var middle = Ink(bitmap, h / 3, 2 * h / 3);
+                var bottom = Ink(bitmap, 2 * h / 3, h);
+
+                Assert.InRange(top.Min(p => p.Y), 3, 10);
+                Assert.InRange(middle.Min(p => p.Y) + middle.Max(p => p.Y), h - 10, h + 10);
+                Assert.InRange(bottom.Max(p => p.Y), h - 20, h - 6);
+                foreach (var caption in new[] { top, middle, bottom })
+                {
+                    Assert.InRange(caption.Min(p => p.X) + caption.Max(p => p.X), w - 6, w + 6);
+                }
             }
         }
 
@@ -61,8 +69,8 @@ namespace ImagePresenter
         public void CaptionsAreDrawnInTheirOwnColourAndStyle()
         {
             var bold = new TextSettings("TOP") { Font = new Font("Arial", 15f, FontStyle.Bold) };
-            var bitmap = Draw(bold, new TextSettings("MIDDLE") { Color = Color.Red }, new TextSettings("BOTTOM"));
-            var regular = Draw(new TextSettings("TOP"), new TextSettings(""), new TextSettings(""));
+            var bitmap = Draw(bold, new TextSettings("MIDDLE") { Color = Color.Red }, new TextSettings("BOTTOM"), new Size(400, 300));
+            var regular = Draw(new TextSettings("TOP"), new TextSettings(""), new TextSettings(""), new Size(400, 300));
             Func<Point, Color> colour = p => bitmap.GetPixel(p.X, p.Y);
             var top = Ink(bitmap, 0, 100);
 
